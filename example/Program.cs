@@ -44,7 +44,7 @@ public static class Program {
 	}
 
 	static void Print() {
-		WriteLine($"{Time.time:F0} s: score {score.GetComponent<tk2dTextMesh>().text}, font {label.fontSize}");
+		WriteLine($"{Time.time:F0} s: score {score.GetComponent<tk2dTextMesh>().text}, font {label.fontSize}, sent {social.successScore}");
 		foreach (string tag in new[] { "Signal", "Wolf", "powerUpSpeed", "powerUpShield", "Hay" })
 			foreach (GameObject g in GameObject.FindGameObjectsWithTag(tag)) {
 				tk2dSprite s = g.GetComponent<tk2dSprite>();
@@ -61,7 +61,8 @@ public static class Program {
 			score.score = frame / 10;
 			if (frame % 50 == 0) Print();
 		}
-		WriteLine($"{score.bannerView}\nsigned in {social.isGLogged}, SendScore {social.SendScore(score.score)}\nRestart:");
+		social.SendScore(score.score);
+		WriteLine($"{score.bannerView}\nsigned in {social.isGLogged}\nRestart:");
 		spawner.Restart();
 		UnityPlayer.PlayFrame(0.02f);
 		Print();

@@ -6,6 +6,7 @@ public class SocialHandler : MonoBehaviour {
 
 	public bool isGLogged;
 	public bool isFBLogged;
+	public bool successScore;
 	// Use this for initialization
 	void Start () {
 		GoogleLogin ();
@@ -28,13 +29,12 @@ public class SocialHandler : MonoBehaviour {
 		});
 	}
 
-	public bool SendScore(int score){
-		bool successScore = false;
+	public void SendScore(int score){
+		successScore = false;
 		// The callback may run after this method has returned.
 		Social.ReportScore ((long)score, "YOUR_LEADERBOARD_ID", (bool success) => {
 			successScore = success;
 		});
-		return successScore;
 	}
 
 	// Update is called once per frame

@@ -48,6 +48,8 @@ public class Spawner : MonoBehaviour {
 	/// </summary>
 	public void Restart(){
 		CancelInvoke ("Signal");
+		CancelInvoke ("Spawn");
+		Destroy (insSignal);
 		GameObject[] gos = GameObject.FindGameObjectsWithTag ("Wolf");
 		if (gos.Length > 0) {
 						for (int i=0; i<gos.Length; i++) {

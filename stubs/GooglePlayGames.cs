@@ -1,4 +1,4 @@
-// Stand-in for Play Games sign-in: only with an Account set; keeps leaderboards in memory.
+// Stand-in for Play Games sign-in: only with an Account set; keeps leaderboards in memory, answers a frame later.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -16,6 +16,6 @@ public class PlayGamesPlatform : ISocialPlatform {
 
 	public void ReportScore(long score, string board, Action<bool> callback) {
 		if (signedIn) best[board] = Math.Max(score, best.GetValueOrDefault(board));
-		callback(signedIn);
+		UnityPlayer.timers.Add(new Timer(null, null, 0, () => callback(signedIn), Time.time));
 	}
 }

@@ -57,11 +57,15 @@ public class Tests {
 		Begin();
 		Play(0.25f);
 		Assert.False(social.isGLogged);
-		Assert.False(social.SendScore(3));
+		social.SendScore(3);
+		Play(0.25f);
+		Assert.False(social.successScore);
 		PlayGamesPlatform.Account = "player";
 		social.GoogleLogin();
 		Assert.True(social.isGLogged);
-		Assert.True(social.SendScore(42));
+		social.SendScore(42);
+		Play(0.25f);
+		Assert.True(social.successScore);
 		Assert.Equal(42, PlayGamesPlatform.best["YOUR_LEADERBOARD_ID"]);
 	}
 
