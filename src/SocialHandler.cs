@@ -32,7 +32,7 @@ public class SocialHandler : MonoBehaviour {
 	public void SendScore(int score){
 		successScore = false;
 		// The callback may run after this method has returned.
-		Social.ReportScore ((long)score, "YOUR_LEADERBOARD_ID", (bool success) => {
+		Social.ReportScore (score, "YOUR_LEADERBOARD_ID", (bool success) => {
 			successScore = success;
 		});
 	}

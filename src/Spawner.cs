@@ -175,8 +175,7 @@ public class Spawner : MonoBehaviour {
 		insWolf = Instantiate(enemies[enemyNum]) as GameObject;
 		insWolf.transform.position = position;
 		insWolf.GetComponent<tk2dSprite> ().FlipX = fa[ran];
-		Wolf scScript = insWolf.GetComponent ("Wolf") as Wolf ;
-		scScript.renderer.sortingLayerName = "wolf";
+		insWolf.GetComponent<Wolf> ().renderer.sortingLayerName = "wolf";
 		insWolf.transform.parent = this.gameObject.transform;
 		iTween.MoveTo (insWolf, iTween.Hash ("y",7.0f*f[ran],"time", 8,"easetype", iTween.EaseType.linear,"oncomplete","stopMove"));
 

@@ -64,7 +64,6 @@ public class GameObject : Object {
 		return c;
 	}
 	public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
-	public Component GetComponent(string type) => components.Find(c => c.GetType().Name == type);
 	public void SendMessage(string method) => components.ForEach(c => c.Call(method));
 	public static GameObject Find(string name) => UnityPlayer.scene.Find(g => g.name == name);
 	public static GameObject[] FindGameObjectsWithTag(string tag) => UnityPlayer.scene.FindAll(g => g.tag == tag).ToArray();
