@@ -18,7 +18,7 @@ public class Spawner : MonoBehaviour {
 	
 	private int randX;
 	private int ran;
-	private int lastRan;
+	private int lastRandX;
 	private GameObject insSignal;
 	private GameObject insWolf;
 	private BoxCollider moveBound;
@@ -26,8 +26,8 @@ public class Spawner : MonoBehaviour {
 	private bool isPUSpawn;
 	public bool isHayUsed = true;
 
-	private float[] f = {-1.0f,1.0f};
-	private bool[] fa = {true,false};
+	private float[] ySign = {-1.0f,1.0f};
+	private bool[] flip = {true,false};
 	private float[] xPlace ={-2.1f,-1.5f,-0.9f,-0.3f,0.3f,0.9f,1.5f,2.1f};
 	private bool firstSpawn = true;
 
@@ -137,30 +137,30 @@ public class Spawner : MonoBehaviour {
 
 		if(!firstSpawn){
 		randX = Random.Range(0,xPlace.Length);
-			lastRan = randX;
+			lastRandX = randX;
 		}else{
 
 			// Rerolls until the column differs from the previous one, so no column is used twice
 			// in a row.
-			while(lastRan == randX ){
+			while(lastRandX == randX ){
 				randX = Random.Range(0,xPlace.Length);
 
 			}
-			lastRan = randX;
+			lastRandX = randX;
 			
 		}
 
-		// With ran 0, f is -1 and the marker sits at y 2.6 (top); with ran 1 it sits at y -3.8
+		// With ran 0, ySign is -1 and the marker sits at y 2.6 (top); with ran 1 it sits at y -3.8
 		// (bottom).
 		float yPos = -3.8f;
-		if(f[ran] == -1f){
+		if(ySign[ran] == -1f){
 			yPos = -2.6f;
 		}
-		Vector3 position = new Vector3(xPlace[randX],yPos*f[ran],0);
+		Vector3 position = new Vector3(xPlace[randX],yPos*ySign[ran],0);
 	
 			insSignal = Instantiate(signal) as GameObject;
 			insSignal.transform.position = position;
-			insSignal.GetComponent<tk2dSprite> ().FlipY = fa[ran];
+			insSignal.GetComponent<tk2dSprite> ().FlipY = flip[ran];
 			insSignal.renderer.sortingLayerName = "wolf";
 			Invoke("Spawn",1.0f);
 		
@@ -171,13 +171,13 @@ public class Spawner : MonoBehaviour {
 		int enemyNum = Random.Range(0,enemies.Length);
 		// The wolf enters just off screen on the marker's side, for example y 7 with ran 0, and
 		// crosses to the opposite edge in 8 seconds.
-		Vector3 position = new Vector3(xPlace[randX],-7.0f*f[ran],0);
+		Vector3 position = new Vector3(xPlace[randX],-7.0f*ySign[ran],0);
 		insWolf = Instantiate(enemies[enemyNum]) as GameObject;
 		insWolf.transform.position = position;
-		insWolf.GetComponent<tk2dSprite> ().FlipX = fa[ran];
+		insWolf.GetComponent<tk2dSprite> ().FlipX = flip[ran];
 		insWolf.GetComponent<Wolf> ().renderer.sortingLayerName = "wolf";
 		insWolf.transform.parent = this.gameObject.transform;
-		iTween.MoveTo (insWolf, iTween.Hash ("y",7.0f*f[ran],"time", 8,"easetype", iTween.EaseType.linear,"oncomplete","stopMove"));
+		iTween.MoveTo (insWolf, iTween.Hash ("y",7.0f*ySign[ran],"time", 8,"easetype", iTween.EaseType.linear,"oncomplete","stopMove"));
 
 	}
 }
